@@ -1,0 +1,242 @@
+using System;
+using UnityEngine;
+
+
+[Serializable]
+public class bullet : MonoBehaviour
+{
+	public Material imgBall1;
+	public Material imgBall2;
+	public Material imgBall3;
+	public Material imgBigB1;
+	public Material imgBigB2;
+	public Material imgBomb;
+	public Material imgBullet;
+	public Material imgBullet1;
+	public Material imgBullet2;
+	public Material imgBullet3;
+	public Material imgGrenade;
+	public Material imgLaser1;
+	public Material imgLaser2;
+	public Material imgRayo;
+	public Material imgRocket;
+	public Material imgTri1;
+	public Material imgTri2;
+	public Material imgWave;
+	public Transform nHit;
+
+	private Material[] bulImgs;
+
+	private float speed = 10f;
+
+	private float myAngle;
+
+	private int type;
+
+	private int dmg;
+
+	private int acc;
+
+	private byte eneBullet;
+
+	private int effect;
+
+	public bullet()
+	{
+	   speed = 10;
+	}
+
+	public virtual void Start()
+	{
+	}
+
+	/// <summary>
+	/// Sets up a shot from weapon type tip, which is 1-based and indexes data.wepDmg, data.bulSpd,
+	/// data.wepAcc and bulImgs at tip - 1, so tip 0 or above 22 throws. For enemy shots (ene == 1),
+	/// bdmg replaces the table damage.
+	/// </summary>
+	public virtual void init(int tip, float ang, byte ene, int bdmg)
+	{
+		// Built here rather than in the constructor because the inspector assigns the materials
+		// after construction. Entry n - 1 is the look for weapon type n.
+		bulImgs = new Material[] { imgBullet1, imgLaser1, imgBall1, imgBigB2, imgTri2, imgBall2, imgBullet2, imgTri1, imgRocket, imgLaser2, imgBigB1, imgRocket, imgBomb, imgBall3, imgBigB1, imgWave, imgBall1, imgRayo, imgBigB2, imgLaser1, imgRayo, imgBullet3 };
+		myAngle = ang;
+		type = tip;
+		dmg = data.wepDmg[type - 1];
+		speed = data.bulSpd[type - 1];
+		acc = data.wepAcc[type - 1];
+		// The spread half-width comes from accuracy using integer division: acc 30 gives (50 - 30)
+		// / 2 = 10, so the angle moves by up to ±10 degrees. An acc of 50 or more gives zero or a
+		// negative width.
+		float num = Mathf.Round((float)((50 - acc) / 2));
+		myAngle = myAngle + (num - Mathf.Round(UnityEngine.Random.Range(0f, num * 2f)));
+		if (tip == 4)
+		{
+			effect = 1;
+		}
+		else if (tip == 8)
+		{
+			effect = 2;
+		}
+		// Enemy shots keep the rolled angle and the spread but ignore the table damage and speed.
+		// They always use imgBall2 and move at 5.
+		if (ene == 1)
+		{
+			dmg = bdmg;
+			// Turns the quad to face the camera, and the 180 flips it to point down. The angle is
+			// then applied around world Z so it does not depend on that tilt.
+			transform.Rotate(new Vector3(90f, 180f, 0f));
+			transform.Rotate(new Vector3(0f, 0f, myAngle), Space.World);
+			eneBullet = 1;
+			gameObject.tag = "EnemyBullet";
+			renderer.material = imgBall2;
+			// Scales the quad to the texture's pixel size (x from width, z from height), so the
+			// world units equal pixels.
+			int width = renderer.material.mainTexture.width;
+			Vector3 localScale = transform.localScale;
+			Vector3 vector2 = (transform.localScale = localScale);
+			float x = (localScale.x = width);
+			Vector3 vector4 = (vector2 = (transform.localScale = localScale));
+			int height = renderer.material.mainTexture.height;
+			Vector3 localScale2 = transform.localScale;
+			Vector3 vector5 = (vector4 = (transform.localScale = localScale2));
+
+			float z = (localScale2.z = height);
+			Vector3 vector7 = (vector5 = (transform.localScale = localScale2));
+			speed = 5f;
+			return;
+		}
+		// Player shots deal 70% of the table damage, rounded up: 10 becomes 7, and 1 stays 1.
+		dmg = (int)Mathf.Ceil((float)dmg * 0.7f);
+		renderer.material = bulImgs[type - 1];
+		transform.Rotate(new Vector3(0f, 0f, myAngle), Space.World);
+		int width2 = renderer.material.mainTexture.width;
+		Vector3 localScale3 = transform.localScale;
+		Vector3 vector8 = (transform.localScale = localScale3);
+		float x2 = (localScale3.x = width2);
+		Vector3 vector10 = (vector8 = (transform.localScale = localScale3));
+		int height2 = renderer.material.mainTexture.height;
+		Vector3 localScale4 = transform.localScale;
+		Vector3 vector11 = (vector10 = (transform.localScale = localScale4));
+		float z2 = (localScale4.z = height2);
+		Vector3 vector13 = (vector11 = (transform.localScale = localScale4));
+	}
+
+	/// <summary>
+	/// Moves the shot by speed units every frame with no deltaTime, so the speed depends on frame
+	/// rate. Nothing moves while the game is paused.
+	/// </summary>
+	public virtual void Update()
+	{
+		if (background.gPaused == 1)
+		{
+			return;
+		}
+		if (eneBullet == 1)
+		{
+			// Enemy shots use the opposite sign convention from player shots, so angle 0 heads
+			// down the screen (-y) and player angle 0 heads up (+y).
+			if (myAngle <= 180f)
+			{
+				float num = transform.position.x + speed * Mathf.Sin(0.0174532924f * myAngle);
+				Vector3 position = transform.position;
+				Vector3 vector2 = (transform.position = position);
+				float x = (position.x = num);
+				Vector3 vector4 = (vector2 = (transform.position = position));
+				float num2 = transform.position.y - speed * Mathf.Cos(0.0174532924f * myAngle);
+				Vector3 position2 = transform.position;
+				Vector3 vector5 = (vector4 = (transform.position = position2));
+				float y = (position2.y = num2);
+				Vector3 vector7 = (vector5 = (transform.position = position2));
+			}
+			else
+			{
+				float num3 = transform.position.x - speed * Mathf.Sin(0.0174532924f * myAngle);
+				Vector3 position3 = transform.position;
+				Vector3 vector8 = (transform.position = position3);
+				float x2 = (position3.x = num3);
+				Vector3 vector10 = (vector8 = (transform.position = position3));
+				float num4 = transform.position.y + speed * Mathf.Cos(0.0174532924f * myAngle);
+				Vector3 position4 = transform.position;
+				Vector3 vector11 = (vector10 = (transform.position = position4));
+				float y2 = (position4.y = num4);
+				Vector3 vector13 = (vector11 = (transform.position = position4));
+			}
+			// Enemy shots are removed when they leave the box x in [-500, 500], y in [-550, 600].
+			if (transform.position.y > 600f || transform.position.y < -550f || transform.position.x < -500f || transform.position.x > 500f)
+			{
+				UnityEngine.Object.Destroy(gameObject);
+				UnityEngine.Object.Destroy(this);
+			}
+		}
+		else
+		{
+			if (myAngle > 180f)
+			{
+				float num5 = transform.position.x + speed * Mathf.Sin(0.0174532924f * myAngle);
+				Vector3 position5 = transform.position;
+				Vector3 vector14 = (transform.position = position5);
+				float x3 = (position5.x = num5);
+				Vector3 vector16 = (vector14 = (transform.position = position5));
+				float num6 = transform.position.y - speed * Mathf.Cos(0.0174532924f * myAngle);
+				Vector3 position6 = transform.position;
+				Vector3 vector17 = (vector16 = (transform.position = position6));
+				float y3 = (position6.y = num6);
+				Vector3 vector19 = (vector17 = (transform.position = position6));
+			}
+			else
+			{
+				float num7 = transform.position.x - speed * Mathf.Sin(0.0174532924f * myAngle);
+				Vector3 position7 = transform.position;
+				Vector3 vector20 = (transform.position = position7);
+				float x4 = (position7.x = num7);
+				Vector3 vector22 = (vector20 = (transform.position = position7));
+				float num8 = transform.position.y + speed * Mathf.Cos(0.0174532924f * myAngle);
+				Vector3 position8 = transform.position;
+				Vector3 vector23 = (vector22 = (transform.position = position8));
+				float y4 = (position8.y = num8);
+				Vector3 vector25 = (vector23 = (transform.position = position8));
+			}
+			// Player shots are only removed past the top. A wide angle can carry one sideways or
+			// downward, and it is then never destroyed here.
+			if (transform.position.y > 600f)
+			{
+				UnityEngine.Object.Destroy(gameObject);
+				UnityEngine.Object.Destroy(this);
+			}
+		}
+	}
+
+	public virtual void kill()
+	{
+		UnityEngine.Object.Destroy(gameObject);
+		UnityEngine.Object.Destroy(this);
+	}
+
+	/// <summary>
+	/// Matches by clone name, so only instances of the enemyC and heroC prefabs count as hits. The
+	/// spark is spawned before the shot is destroyed so it can copy the shot's position and
+	/// rotation.
+	/// </summary>
+	public virtual void OnTriggerEnter(Collider myTrigger)
+	{
+		if (eneBullet == 0 && myTrigger.gameObject.name == "enemyC(Clone)")
+		{
+			((enemy)myTrigger.gameObject.GetComponent(typeof(enemy))).hit(dmg, effect);
+			UnityEngine.Object.Instantiate(nHit, new Vector3(transform.position.x, transform.position.y, transform.position.z), transform.rotation);
+			UnityEngine.Object.Destroy(gameObject);
+			UnityEngine.Object.Destroy(this);
+		}
+		else if (eneBullet == 1 && myTrigger.gameObject.name == "heroC(Clone)")
+		{
+			((heroe)myTrigger.gameObject.GetComponent(typeof(heroe))).hit(dmg);
+			UnityEngine.Object.Instantiate(nHit, new Vector3(transform.position.x, transform.position.y, transform.position.z), transform.rotation);
+			UnityEngine.Object.Destroy(gameObject);
+			UnityEngine.Object.Destroy(this);
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,158 @@
+using System;
+using UnityEngine;
+
+
+[Serializable]
+public class coin : MonoBehaviour
+{
+	private float speed;
+
+	private float myAngle;
+
+	private int cValue;
+
+	private background mainClass;
+
+	public coin()
+	{
+		speed = 30;
+		cValue = 1;
+	}
+
+	/// <summary>
+	/// Scatters the coin in a random direction at 3 to 15 units per frame. The later slowdown of
+	/// 0.5 per frame stops it within 30 frames at most.
+	/// </summary>
+	public virtual void Start()
+	{
+		speed = UnityEngine.Random.Range(3f, 15f);
+		myAngle = UnityEngine.Random.Range(-180f, 180f);
+		transform.Rotate(new Vector3(0f, 0f, myAngle), Space.World);
+	}
+
+	/// <summary>
+	/// init must be called before the first Update, because Update dereferences mainClass.
+	/// </summary>
+	public virtual void init(background mainInstance, int cv)
+	{
+		mainClass = mainInstance;
+		cValue = cv;
+	}
+
+	public virtual void Update()
+	{
+		if (background.gPaused == 1)
+		{
+			return;
+		}
+		if (speed > 0f)
+		{
+			if (myAngle <= 180f)
+			{
+				float num = transform.position.x + speed * Mathf.Sin(0.0174532924f * myAngle);
+				Vector3 position = transform.position;
+				Vector3 vector2 = (transform.position = position);
+				float x = (position.x = num);
+				Vector3 vector4 = (vector2 = (transform.position = position));
+				float num2 = transform.position.y - speed * Mathf.Cos(0.0174532924f * myAngle);
+				Vector3 position2 = transform.position;
+				Vector3 vector5 = (vector4 = (transform.position = position2));
+				float y = (position2.y = num2);
+				Vector3 vector7 = (vector5 = (transform.position = position2));
+			}
+			else
+			{
+				float num3 = transform.position.x - speed * Mathf.Sin(0.0174532924f * myAngle);
+				Vector3 position3 = transform.position;
+				Vector3 vector8 = (transform.position = position3);
+				float x2 = (position3.x = num3);
+				Vector3 vector10 = (vector8 = (transform.position = position3));
+				float num4 = transform.position.y + speed * Mathf.Cos(0.0174532924f * myAngle);
+				Vector3 position4 = transform.position;
+				Vector3 vector11 = (vector10 = (transform.position = position4));
+				float y2 = (position4.y = num4);
+				Vector3 vector13 = (vector11 = (transform.position = position4));
+			}
+			if (speed > 1f)
+			{
+				speed -= 0.5f;
+			}
+			else
+			{
+				speed = 0;
+			}
+			// Clamps x to ±310 and stops the scatter, so a coin cannot drift off the side of the
+			// playfield.
+			if (transform.position.x > 310f)
+			{
+				int num5 = 310;
+				Vector3 position5 = transform.position;
+				Vector3 vector14 = (transform.position = position5);
+				float x3 = (position5.x = num5);
+				Vector3 vector16 = (vector14 = (transform.position = position5));
+				speed = 0;
+			}
+			else if (transform.position.x < -310f)
+			{
+				int num6 = -310;
+				Vector3 position6 = transform.position;
+				Vector3 vector17 = (transform.position = position6);
+				float x4 = (position6.x = num6);
+				Vector3 vector19 = (vector17 = (transform.position = position6));
+				speed = 0;
+			}
+		}
+		// During play the coin homes only when the hero is inside a square of half-width magnet.
+		// Once the game ends and the hero is alive, every coin homes in.
+		if (mainClass.gameEnd == 0)
+		{
+			if (Mathf.Abs(transform.position.x - mainClass.myHero.transform.position.x) <= mainClass.myHero.magnet && Mathf.Abs(transform.position.y - mainClass.myHero.transform.position.y) <= mainClass.myHero.magnet)
+			{
+				// Converts the atan2 result to this file's convention, where 0 means down: the +90
+				// shifts it, and wrapping above 180 keeps it in (-180, 180] for the branch in the
+				// move step.
+				myAngle = Mathf.Round(Mathf.Atan2(mainClass.myHero.transform.position.y - transform.position.y, mainClass.myHero.transform.position.x - transform.position.x) * 180f / 3.14159274f) + 90f;
+				if (myAngle > 180f)
+				{
+					myAngle -= 360f;
+				}
+				speed = 10;
+			}
+		}
+		else if (mainClass.heroDead == 0)
+		{
+			myAngle = Mathf.Round(Mathf.Atan2(mainClass.myHero.transform.position.y - transform.position.y, mainClass.myHero.transform.position.x - transform.position.x) * 180f / 3.14159274f) + 90f;
+			if (myAngle > 180f)
+			{
+				myAngle -= 360f;
+			}
+			speed = 10;
+		}
+		if (transform.position.y < -550f)
+		{
+			UnityEngine.Object.Destroy(gameObject);
+			UnityEngine.Object.Destroy(this);
+			return;
+		}
+		// A constant 2 units per frame fall applies after all other movement, even while homing.
+		float num7 = transform.position.y - 2f;
+		Vector3 position7 = transform.position;
+		Vector3 vector20 = (transform.position = position7);
+		float y3 = (position7.y = num7);
+		Vector3 vector22 = (vector20 = (transform.position = position7));
+	}
+
+	public virtual void OnTriggerEnter(Collider myTrigger)
+	{
+		if (myTrigger.gameObject.name == "heroC(Clone)")
+		{
+			((heroe)myTrigger.gameObject.GetComponent(typeof(heroe))).hitCoin(cValue);
+			UnityEngine.Object.Destroy(gameObject);
+			UnityEngine.Object.Destroy(this);
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}
