@@ -1,0 +1,35 @@
+// Stand-in of what Unity's UnityScript runtime gives the scripts (Boo's RuntimeServices and
+// UnityScript's Array), not its code: only what the scripts call.
+using System.Collections.Generic;
+
+namespace Boo.Lang.Runtime
+{
+    public static class RuntimeServices
+    {
+        public static bool EqualityOperator(object lhs, object rhs)
+        {
+            return Equals(lhs, rhs);
+        }
+    }
+}
+
+namespace UnityScript.Lang
+{
+    /// <summary>A list of objects, made from any array.</summary>
+    public class Array
+    {
+        readonly List<object> items = new List<object>();
+
+        public static implicit operator Array(System.Array array)
+        {
+            Array made = new Array();
+            foreach (object item in array) made.items.Add(item);
+            return made;
+        }
+
+        public object this[int index]
+        {
+            get { return items[index]; }
+        }
+    }
+}
