@@ -70,6 +70,12 @@ public class bullet : MonoBehaviour
 		// negative width.
 		float num = Mathf.Round((float)((50 - acc) / 2));
 		myAngle = myAngle + (num - Mathf.Round(UnityEngine.Random.Range(0f, num * 2f)));
+		// The move step in Update turns an angle above 180 the other way, so the angle is kept
+		// within (-180, 180]: an aimed shot comes at up to 270.
+		if (myAngle > 180f)
+		{
+			myAngle -= 360f;
+		}
 		if (tip == 4)
 		{
 			effect = 1;

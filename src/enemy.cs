@@ -314,7 +314,8 @@ if (congelandose > 0) { congelandose--; if (congelandose == 0){ speed = trueSpee
 // ticks or 80 damage in all. Each tick also flashes the enemy and plays the hit sound.
 if (ardiendo > 0) { ardiendo--; if (ardiendo%10==0) hit(4,0);}
 
-if (shotTimer > 0) shotTimer--;else {if (rafCount<=rafaga) {rafCount=0; shotTimer = shotSpd;
+// A burst is rafaga + 1 shots with 10 frames between them, then the wait of shotSpd.
+if (shotTimer > 0) shotTimer--;else {if (rafCount<rafaga) {rafCount++; shotTimer = 10;} else {rafCount=0; shotTimer = shotSpd;}
  newBullet = (Transform) Instantiate(nBullet, new Vector3(transform.position.x, transform.position.y,transform.position.z), Quaternion.identity);
  int totalangle=0;
  if (acc>0) {
@@ -326,7 +327,7 @@ if (shotTimer > 0) shotTimer--;else {if (rafCount<=rafaga) {rafCount=0; shotTime
 	totalangle += (int)(Mathf.Round(acc/2)-Random.Range(0,acc));
     } else totalangle = (int)myAngle;
 ((bullet)newBullet.GetComponent(typeof(bullet))).init(1, totalangle, 1, bDamage);
-AudioSource.PlayClipAtPoint(shotSnd, Camera.main.transform.position);} else {shotTimer = 10; rafCount++;}}
+AudioSource.PlayClipAtPoint(shotSnd, Camera.main.transform.position);}
 //Mover 0=abajo, 1=derecha, 2=izquierda, 3=zigzag abajo, 4=avance gradual a medio mapa, 5=redondo, 6=redondo desviado, 7=redondo desviado2, 8=redondo voltereta
 if (trayectoria == 0) setPosY(transform.position.y - speed);
 else if (trayectoria == 1) setPosX(transform.position.x + speed);
