@@ -48,8 +48,8 @@ public static class Stage
 		stage.nHero = hero.transform;
 		stage.backB = prefab<backObj>("backObj", 150, 150, true).transform;
 		stage.panelMC = panelPrefab().transform;
-		stage.newWinDiag = prefab<Collider>("winDiag", 480, 360, false).transform;
-		stage.newLoseDiag = prefab<Collider>("loseDiag", 480, 360, false).transform;
+		stage.newWinDiag = prefab<diag>("winDiag", 480, 360, true).transform;
+		stage.newLoseDiag = prefab<diag>("loseDiag", 480, 360, true).transform;
 	}
 
 	// The HUD: the bomb button bottom left with its counter, the pause button top right, and the
