@@ -31,13 +31,8 @@ public static class Program
 		heroe hero = stage.myHero;
 		return FormattableString.Invariant($"frame {Host.frameCount}: hero ({hero.transform.position.x:0.#}, {hero.transform.position.y:0.#}) life {hero.life}/{hero.maxlife} coins {hero.coins}; bombs {stage.elPanel.bombas.text}; ")
 			+ $"enemies {stage.totalEnemies} alive, {stage.bornEnemies} born, {stage.killedEnemies} killed; "
-			+ $"on screen: shots {count(typeof(bullet))}, coins {count(typeof(coin))}, power-ups {count(typeof(powerUp))}, scenery {count(typeof(backObj))}; "
+			+ $"on screen: shots {Host.All<bullet>().Count}, coins {Host.All<coin>().Count}, power-ups {Host.All<powerUp>().Count}, scenery {Host.All<backObj>().Count}; "
 			+ $"backdrop y {stage.transform.position.y}; paused {background.gPaused}; gameEnd {stage.gameEnd} heroDead {stage.heroDead}"
 			+ (Application.loadedLevelName == null ? "" : "; loaded " + Application.loadedLevelName);
-	}
-
-	static int count(Type type)
-	{
-		return UnityEngine.Object.FindObjectsOfType(type).Length;
 	}
 }

@@ -36,7 +36,7 @@ static class Play
 
 	public static T[] All<T>() where T : Component
 	{
-		return System.Array.ConvertAll(Object.FindObjectsOfType(typeof(T)), o => (T)o);
+		return Host.All<T>().ToArray();
 	}
 
 	public static T Field<T>(object o, string name)

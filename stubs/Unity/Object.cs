@@ -41,12 +41,6 @@ namespace UnityEngine
         public static void DontDestroyOnLoad(Object target)
         {
         }
-
-        public static Object[] FindObjectsOfType(Type type)
-        {
-            return Host.scene.FindAll(g => g.activeInHierarchy)
-                .ConvertAll(g => (Object)g.GetComponent(type)).FindAll(c => c != null).ToArray();
-        }
     }
 
     public sealed class GameObject : Object

@@ -55,7 +55,7 @@ namespace UnityEngine
         public static bool Raycast(Ray ray, out RaycastHit hitInfo)
         {
             Collider best = null;
-            foreach (Collider c in Host.all<Collider>())
+            foreach (Collider c in Host.All<Collider>())
             {
                 float z = c.transform.position.z;
                 if (z >= ray.origin.z && c.holds(ray.origin.x, ray.origin.y) && (best == null || z <= best.transform.position.z)) best = c;
