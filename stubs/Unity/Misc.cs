@@ -101,7 +101,10 @@ namespace UnityEngine
                     saved = new Dictionary<string, string>();
                     if (File.Exists(file))
                         foreach (string line in File.ReadAllLines(file))
-                            if (line.IndexOf('=') > 0) saved[line.Substring(0, line.IndexOf('='))] = line.Substring(line.IndexOf('=') + 1);
+                        {
+                            int at = line.IndexOf('=');
+                            if (at > 0) saved[line.Substring(0, at)] = line.Substring(at + 1);
+                        }
                 }
                 return saved;
             }

@@ -20,17 +20,15 @@ namespace UnityEngine
         }
     }
 
+    /// <summary>A ray along +z, as the only camera casts it.</summary>
     public struct Ray
     {
-        public Ray(Vector3 origin, Vector3 direction)
+        internal Ray(Vector3 origin)
         {
             this.origin = origin;
-            this.direction = direction;
         }
 
         public Vector3 origin { get; }
-
-        public Vector3 direction { get; }
     }
 
     public struct RaycastHit
@@ -49,8 +47,8 @@ namespace UnityEngine
     public static class Physics
     {
         /// <summary>
-        /// The nearest collider in front of the ray's origin whose box holds the ray, for a ray
-        /// along +z as the camera casts; of two at the same depth, the one made later.
+        /// The nearest collider in front of the ray's origin whose box holds the ray; of two at the
+        /// same depth, the one made later.
         /// </summary>
         public static bool Raycast(Ray ray, out RaycastHit hitInfo)
         {

@@ -69,7 +69,7 @@ namespace UnityEngine
         {
             float unit = 2 * orthographicSize / Screen.height;
             Vector3 c = transform.position;
-            return new Ray(new Vector3(c.x + (position.x - Screen.width / 2f) * unit, c.y + (position.y - Screen.height / 2f) * unit, c.z), new Vector3(0, 0, 1));
+            return new Ray(new Vector3(c.x + (position.x - Screen.width / 2f) * unit, c.y + (position.y - Screen.height / 2f) * unit, c.z));
         }
     }
 }
