@@ -98,17 +98,7 @@ public class bullet : MonoBehaviour
 			renderer.material = imgBall2;
 			// Scales the quad to the texture's pixel size (x from width, z from height), so the
 			// world units equal pixels.
-			int width = renderer.material.mainTexture.width;
-			Vector3 localScale = transform.localScale;
-			Vector3 vector2 = (transform.localScale = localScale);
-			float x = (localScale.x = width);
-			Vector3 vector4 = (vector2 = (transform.localScale = localScale));
-			int height = renderer.material.mainTexture.height;
-			Vector3 localScale2 = transform.localScale;
-			Vector3 vector5 = (vector4 = (transform.localScale = localScale2));
-
-			float z = (localScale2.z = height);
-			Vector3 vector7 = (vector5 = (transform.localScale = localScale2));
+			transform.localScale = new Vector3(renderer.material.mainTexture.width, transform.localScale.y, renderer.material.mainTexture.height);
 			speed = 5f;
 			return;
 		}
@@ -116,16 +106,7 @@ public class bullet : MonoBehaviour
 		dmg = (int)Mathf.Ceil((float)dmg * 0.7f);
 		renderer.material = bulImgs[type - 1];
 		transform.Rotate(new Vector3(0f, 0f, myAngle), Space.World);
-		int width2 = renderer.material.mainTexture.width;
-		Vector3 localScale3 = transform.localScale;
-		Vector3 vector8 = (transform.localScale = localScale3);
-		float x2 = (localScale3.x = width2);
-		Vector3 vector10 = (vector8 = (transform.localScale = localScale3));
-		int height2 = renderer.material.mainTexture.height;
-		Vector3 localScale4 = transform.localScale;
-		Vector3 vector11 = (vector10 = (transform.localScale = localScale4));
-		float z2 = (localScale4.z = height2);
-		Vector3 vector13 = (vector11 = (transform.localScale = localScale4));
+		transform.localScale = new Vector3(renderer.material.mainTexture.width, transform.localScale.y, renderer.material.mainTexture.height);
 	}
 
 	/// <summary>
@@ -144,29 +125,17 @@ public class bullet : MonoBehaviour
 			// down the screen (-y) and player angle 0 heads up (+y).
 			if (myAngle <= 180f)
 			{
-				float num = transform.position.x + speed * Mathf.Sin(0.0174532924f * myAngle);
 				Vector3 position = transform.position;
-				Vector3 vector2 = (transform.position = position);
-				float x = (position.x = num);
-				Vector3 vector4 = (vector2 = (transform.position = position));
-				float num2 = transform.position.y - speed * Mathf.Cos(0.0174532924f * myAngle);
-				Vector3 position2 = transform.position;
-				Vector3 vector5 = (vector4 = (transform.position = position2));
-				float y = (position2.y = num2);
-				Vector3 vector7 = (vector5 = (transform.position = position2));
+				position.x += speed * Mathf.Sin(0.0174532924f * myAngle);
+				position.y -= speed * Mathf.Cos(0.0174532924f * myAngle);
+				transform.position = position;
 			}
 			else
 			{
-				float num3 = transform.position.x - speed * Mathf.Sin(0.0174532924f * myAngle);
-				Vector3 position3 = transform.position;
-				Vector3 vector8 = (transform.position = position3);
-				float x2 = (position3.x = num3);
-				Vector3 vector10 = (vector8 = (transform.position = position3));
-				float num4 = transform.position.y + speed * Mathf.Cos(0.0174532924f * myAngle);
-				Vector3 position4 = transform.position;
-				Vector3 vector11 = (vector10 = (transform.position = position4));
-				float y2 = (position4.y = num4);
-				Vector3 vector13 = (vector11 = (transform.position = position4));
+				Vector3 position = transform.position;
+				position.x -= speed * Mathf.Sin(0.0174532924f * myAngle);
+				position.y += speed * Mathf.Cos(0.0174532924f * myAngle);
+				transform.position = position;
 			}
 			// Enemy shots are removed when they leave the box x in [-500, 500], y in [-550, 600].
 			if (transform.position.y > 600f || transform.position.y < -550f || transform.position.x < -500f || transform.position.x > 500f)
@@ -179,29 +148,17 @@ public class bullet : MonoBehaviour
 		{
 			if (myAngle > 180f)
 			{
-				float num5 = transform.position.x + speed * Mathf.Sin(0.0174532924f * myAngle);
-				Vector3 position5 = transform.position;
-				Vector3 vector14 = (transform.position = position5);
-				float x3 = (position5.x = num5);
-				Vector3 vector16 = (vector14 = (transform.position = position5));
-				float num6 = transform.position.y - speed * Mathf.Cos(0.0174532924f * myAngle);
-				Vector3 position6 = transform.position;
-				Vector3 vector17 = (vector16 = (transform.position = position6));
-				float y3 = (position6.y = num6);
-				Vector3 vector19 = (vector17 = (transform.position = position6));
+				Vector3 position = transform.position;
+				position.x += speed * Mathf.Sin(0.0174532924f * myAngle);
+				position.y -= speed * Mathf.Cos(0.0174532924f * myAngle);
+				transform.position = position;
 			}
 			else
 			{
-				float num7 = transform.position.x - speed * Mathf.Sin(0.0174532924f * myAngle);
-				Vector3 position7 = transform.position;
-				Vector3 vector20 = (transform.position = position7);
-				float x4 = (position7.x = num7);
-				Vector3 vector22 = (vector20 = (transform.position = position7));
-				float num8 = transform.position.y + speed * Mathf.Cos(0.0174532924f * myAngle);
-				Vector3 position8 = transform.position;
-				Vector3 vector23 = (vector22 = (transform.position = position8));
-				float y4 = (position8.y = num8);
-				Vector3 vector25 = (vector23 = (transform.position = position8));
+				Vector3 position = transform.position;
+				position.x -= speed * Mathf.Sin(0.0174532924f * myAngle);
+				position.y += speed * Mathf.Cos(0.0174532924f * myAngle);
+				transform.position = position;
 			}
 			// Player shots are only removed past the top. A wide angle can carry one sideways or
 			// downward, and it is then never destroyed here.

@@ -49,29 +49,17 @@ public class coin : MonoBehaviour
 		{
 			if (myAngle <= 180f)
 			{
-				float num = transform.position.x + speed * Mathf.Sin(0.0174532924f * myAngle);
 				Vector3 position = transform.position;
-				Vector3 vector2 = (transform.position = position);
-				float x = (position.x = num);
-				Vector3 vector4 = (vector2 = (transform.position = position));
-				float num2 = transform.position.y - speed * Mathf.Cos(0.0174532924f * myAngle);
-				Vector3 position2 = transform.position;
-				Vector3 vector5 = (vector4 = (transform.position = position2));
-				float y = (position2.y = num2);
-				Vector3 vector7 = (vector5 = (transform.position = position2));
+				position.x += speed * Mathf.Sin(0.0174532924f * myAngle);
+				position.y -= speed * Mathf.Cos(0.0174532924f * myAngle);
+				transform.position = position;
 			}
 			else
 			{
-				float num3 = transform.position.x - speed * Mathf.Sin(0.0174532924f * myAngle);
-				Vector3 position3 = transform.position;
-				Vector3 vector8 = (transform.position = position3);
-				float x2 = (position3.x = num3);
-				Vector3 vector10 = (vector8 = (transform.position = position3));
-				float num4 = transform.position.y + speed * Mathf.Cos(0.0174532924f * myAngle);
-				Vector3 position4 = transform.position;
-				Vector3 vector11 = (vector10 = (transform.position = position4));
-				float y2 = (position4.y = num4);
-				Vector3 vector13 = (vector11 = (transform.position = position4));
+				Vector3 position = transform.position;
+				position.x -= speed * Mathf.Sin(0.0174532924f * myAngle);
+				position.y += speed * Mathf.Cos(0.0174532924f * myAngle);
+				transform.position = position;
 			}
 			if (speed > 1f)
 			{
@@ -85,20 +73,16 @@ public class coin : MonoBehaviour
 			// playfield.
 			if (transform.position.x > 310f)
 			{
-				int num5 = 310;
-				Vector3 position5 = transform.position;
-				Vector3 vector14 = (transform.position = position5);
-				float x3 = (position5.x = num5);
-				Vector3 vector16 = (vector14 = (transform.position = position5));
+				Vector3 position = transform.position;
+				position.x = 310;
+				transform.position = position;
 				speed = 0;
 			}
 			else if (transform.position.x < -310f)
 			{
-				int num6 = -310;
-				Vector3 position6 = transform.position;
-				Vector3 vector17 = (transform.position = position6);
-				float x4 = (position6.x = num6);
-				Vector3 vector19 = (vector17 = (transform.position = position6));
+				Vector3 position = transform.position;
+				position.x = -310;
+				transform.position = position;
 				speed = 0;
 			}
 		}
@@ -135,11 +119,7 @@ public class coin : MonoBehaviour
 			return;
 		}
 		// A constant 2 units per frame fall applies after all other movement, even while homing.
-		float num7 = transform.position.y - 2f;
-		Vector3 position7 = transform.position;
-		Vector3 vector20 = (transform.position = position7);
-		float y3 = (position7.y = num7);
-		Vector3 vector22 = (vector20 = (transform.position = position7));
+		transform.position = new Vector3(transform.position.x, transform.position.y - 2f, transform.position.z);
 	}
 
 	public virtual void OnTriggerEnter(Collider myTrigger)
