@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class backObj : MonoBehaviour
@@ -85,195 +83,178 @@ public class backObj : MonoBehaviour
         // starts at a random x in [-315, 315] at y = 900, above the area it drifts through.
         if (transform.position.y == 0f && transform.position.x == 0f)
         {
-            float num = UnityEngine.Random.Range(
+            Vector3 position = transform.position;
+            position.x = UnityEngine.Random.Range(
                 -315f,
                 315f
             );
-            Vector3 position = transform.position;
-            num = (position.x = num);
-            Vector3 vector = ((Component)(object)this).transform.position = position;
-            float num2 = 900;
-            Vector3 position2 = transform.position;
-            num2 = (position2.y = num2);
-            Vector3 vector2 = ((Component)(object)this).transform.position = position2;
+            position.y = 900;
+            transform.position = position;
         }
         // Depth is always forced to 0.9, whether or not the spawner placed the piece.
-        float z = 0.9f;
-        Vector3 position3 = transform.position;
-        z = (position3.z = z);
-        Vector3 vector3 = ((Component)(object)this).transform.position = position3;
+        transform.position = new Vector3(transform.position.x, transform.position.y, 0.9f);
         // Range(int, int) excludes its upper bound, so theme 1 gives 25..32, theme 2 gives 1..14
         // and theme 3 gives 16..23. Any other theme leaves type unchanged (0 on a fresh piece), so
         // no branch below matches and the renderer keeps its current material.
-        if (RuntimeServices.EqualityOperator((object)bgT, (object)1))
+        if (bgT == 1)
         {
-            type = (int)UnityEngine.Random.Range(
+            type = UnityEngine.Random.Range(
                 25,
                 33
             );
         }
-        else if (RuntimeServices.EqualityOperator((object)bgT, (object)2))
+        else if (bgT == 2)
         {
-            type = (int)UnityEngine.Random.Range(
+            type = UnityEngine.Random.Range(
                 1,
                 15
             );
         }
-        else if (RuntimeServices.EqualityOperator((object)bgT, (object)3))
+        else if (bgT == 3)
         {
-            type = (int)UnityEngine.Random.Range(
+            type = UnityEngine.Random.Range(
                 16,
                 24
             );
         }
         // Types 30 to 32 reuse img25, img27 and img28, which makes those pictures more frequent in
         // theme 1. Type 33 lies outside every range above.
-        int typeInt = type;
-        if (RuntimeServices.EqualityOperator((object)typeInt, (object)1))
+        if (type == 1)
         {
             ((Component)(object)this).renderer.material = img1;
         }
-        else if (RuntimeServices.EqualityOperator((object)typeInt, (object)2))
+        else if (type == 2)
         {
             ((Component)(object)this).renderer.material = img2;
         }
-        else if (RuntimeServices.EqualityOperator((object)typeInt, (object)3))
+        else if (type == 3)
         {
             ((Component)(object)this).renderer.material = img3;
         }
-        else if (RuntimeServices.EqualityOperator((object)typeInt, (object)4))
+        else if (type == 4)
         {
             ((Component)(object)this).renderer.material = img4;
         }
-        else if (RuntimeServices.EqualityOperator((object)typeInt, (object)5))
+        else if (type == 5)
         {
             ((Component)(object)this).renderer.material = img5;
         }
-        else if (RuntimeServices.EqualityOperator((object)typeInt, (object)6))
+        else if (type == 6)
         {
             ((Component)(object)this).renderer.material = img6;
         }
-        else if (RuntimeServices.EqualityOperator((object)typeInt, (object)7))
+        else if (type == 7)
         {
             ((Component)(object)this).renderer.material = img7;
         }
-        else if (RuntimeServices.EqualityOperator((object)typeInt, (object)8))
+        else if (type == 8)
         {
             ((Component)(object)this).renderer.material = img8;
         }
-        else if (RuntimeServices.EqualityOperator((object)typeInt, (object)9))
+        else if (type == 9)
         {
             ((Component)(object)this).renderer.material = img9;
         }
-        else if (RuntimeServices.EqualityOperator((object)typeInt, (object)10))
+        else if (type == 10)
         {
             ((Component)(object)this).renderer.material = img10;
         }
-        else if (RuntimeServices.EqualityOperator((object)typeInt, (object)11))
+        else if (type == 11)
         {
             ((Component)(object)this).renderer.material = img11;
         }
-        else if (RuntimeServices.EqualityOperator((object)typeInt, (object)12))
+        else if (type == 12)
         {
             ((Component)(object)this).renderer.material = img12;
         }
-        else if (RuntimeServices.EqualityOperator((object)typeInt, (object)13))
+        else if (type == 13)
         {
             ((Component)(object)this).renderer.material = img13;
         }
-        else if (RuntimeServices.EqualityOperator((object)typeInt, (object)14))
+        else if (type == 14)
         {
             ((Component)(object)this).renderer.material = img14;
         }
-        else if (RuntimeServices.EqualityOperator((object)typeInt, (object)15))
+        else if (type == 15)
         {
             ((Component)(object)this).renderer.material = img15;
         }
-        else if (RuntimeServices.EqualityOperator((object)typeInt, (object)16))
+        else if (type == 16)
         {
             ((Component)(object)this).renderer.material = img16;
         }
-        else if (RuntimeServices.EqualityOperator((object)typeInt, (object)17))
+        else if (type == 17)
         {
             ((Component)(object)this).renderer.material = img17;
         }
-        else if (RuntimeServices.EqualityOperator((object)typeInt, (object)18))
+        else if (type == 18)
         {
             ((Component)(object)this).renderer.material = img18;
         }
-        else if (RuntimeServices.EqualityOperator((object)typeInt, (object)19))
+        else if (type == 19)
         {
             ((Component)(object)this).renderer.material = img19;
         }
-        else if (RuntimeServices.EqualityOperator((object)typeInt, (object)20))
+        else if (type == 20)
         {
             ((Component)(object)this).renderer.material = img20;
         }
-        else if (RuntimeServices.EqualityOperator((object)typeInt, (object)21))
+        else if (type == 21)
         {
             ((Component)(object)this).renderer.material = img21;
         }
-        else if (RuntimeServices.EqualityOperator((object)typeInt, (object)22))
+        else if (type == 22)
         {
             ((Component)(object)this).renderer.material = img22;
         }
-        else if (RuntimeServices.EqualityOperator((object)typeInt, (object)23))
+        else if (type == 23)
         {
             ((Component)(object)this).renderer.material = img23;
         }
-        else if (RuntimeServices.EqualityOperator((object)typeInt, (object)24))
+        else if (type == 24)
         {
             ((Component)(object)this).renderer.material = img24;
         }
-        else if (RuntimeServices.EqualityOperator((object)typeInt, (object)25))
+        else if (type == 25)
         {
             ((Component)(object)this).renderer.material = img25;
         }
-        else if (RuntimeServices.EqualityOperator((object)typeInt, (object)26))
+        else if (type == 26)
         {
             ((Component)(object)this).renderer.material = img26;
         }
-        else if (RuntimeServices.EqualityOperator((object)typeInt, (object)27))
+        else if (type == 27)
         {
             ((Component)(object)this).renderer.material = img27;
         }
-        else if (RuntimeServices.EqualityOperator((object)typeInt, (object)28))
+        else if (type == 28)
         {
             ((Component)(object)this).renderer.material = img28;
         }
-        else if (RuntimeServices.EqualityOperator((object)typeInt, (object)29))
+        else if (type == 29)
         {
             ((Component)(object)this).renderer.material = img29;
         }
-        else if (RuntimeServices.EqualityOperator((object)typeInt, (object)30))
+        else if (type == 30)
         {
             ((Component)(object)this).renderer.material = img25;
         }
-        else if (RuntimeServices.EqualityOperator((object)typeInt, (object)31))
+        else if (type == 31)
         {
             ((Component)(object)this).renderer.material = img27;
         }
-        else if (RuntimeServices.EqualityOperator((object)typeInt, (object)32))
+        else if (type == 32)
         {
             ((Component)(object)this).renderer.material = img28;
         }
-        else if (RuntimeServices.EqualityOperator((object)typeInt, (object)33))
+        else if (type == 33)
         {
             ((Component)(object)this).renderer.material = img29;
         }
         // Scale is set to the texture's pixel size, so a 512 x 256 picture gives scale x = 512 and
         // z = 256, assuming one world unit per pixel. This must run after the material is chosen,
         // and it reads mainTexture, so every material used needs a texture.
-        int width = ((Component)(object)this).renderer.material.mainTexture.width;
-        Vector3 localScale = transform.localScale;
-        float x = width;
-        localScale.x = x;
-        Vector3 vector4 = ((Component)(object)this).transform.localScale = localScale;
-        int height = ((Component)(object)this).renderer.material.mainTexture.height;
-        Vector3 localScale2 = transform.localScale;
-        float z2 = height;
-        localScale2.z = z2;
-        Vector3 vector5 = ((Component)(object)this).transform.localScale = localScale2;
+        transform.localScale = new Vector3(renderer.material.mainTexture.width, transform.localScale.y, renderer.material.mainTexture.height);
     }
 
     /// <summary>
@@ -283,25 +264,20 @@ public class backObj : MonoBehaviour
     public virtual void Update()
     {
         // When the shared pause flag is 1, the piece neither moves nor despawns.
-        int num = background.gPaused;
-        object obj = 1;
-        if (num.Equals(obj))
+        if (background.gPaused == 1)
         {
             return;
         }
         // The piece falls by speed each frame until y drops to -600 or lower. From the spawn
         // height of 900, that is 1500 frames at speed 1.
-        if ((double)transform.position.y > (double)(-600))
+        if (transform.position.y > -600)
         {
-            float num2 = transform.position.y - speed;
-            Vector3 position = transform.position;
-            num2 = (position.y = num2);
-            Vector3 vector = ((Component)(object)this).transform.position = position;
+            transform.position = new Vector3(transform.position.x, transform.position.y - speed, transform.position.z);
             return;
         }
         // Both the GameObject and this component are destroyed. Destroying the GameObject alone
         // already removes the component with it.
-        UnityEngine.Object.Destroy(((Component)(object)this).gameObject);
+        UnityEngine.Object.Destroy(gameObject);
         UnityEngine.Object.Destroy(this);
     }
 
@@ -313,29 +289,26 @@ public class backObj : MonoBehaviour
     {
         // Only other pieces instantiated from the same prefab react, matched by Unity's default
         // clone name. Renaming the prefab or instances stops this check from matching.
-        if (!((UnityEngine.Object)((Component)(object)myTrigger).gameObject).name.Equals((object)"backObj(Clone)"))
+        if (myTrigger.gameObject.name != "backObj(Clone)")
         {
             return;
         }
-        int num = numCollisions;
-        object obj = 5;
         // Counts 0 through 5 each allow a move. The check runs before the increment, so the piece
         // is removed on the seventh overlapping step after six failed moves.
-        if (num.CompareTo(obj) > 0)
+        if (numCollisions > 5)
         {
-            UnityEngine.Object.Destroy(((Component)(object)this).gameObject);
+            UnityEngine.Object.Destroy(gameObject);
             UnityEngine.Object.Destroy(this);
             return;
         }
         // Only x is re-rolled, within the same [-315, 315] band used at spawn; y is kept, so the
         // piece stays at the same height in its fall.
-        float num2 = UnityEngine.Random.Range(
+        Vector3 position = transform.position;
+        position.x = UnityEngine.Random.Range(
             -315f,
             315f
         );
-        Vector3 position = transform.position;
-        num2 = (position.x = num2);
-        Vector3 vector = ((Component)(object)this).transform.position = position;
+        transform.position = position;
         numCollisions++;
     }
 }

@@ -1,17 +1,6 @@
-// Stand-in of what Unity's UnityScript runtime gives the scripts (Boo's RuntimeServices and
-// UnityScript's Array), not its code: only what the scripts call.
+// Stand-in of what Unity's UnityScript runtime gives the scripts (UnityScript's Array), not its
+// code: only what the scripts call.
 using System.Collections.Generic;
-
-namespace Boo.Lang.Runtime
-{
-    public static class RuntimeServices
-    {
-        public static bool EqualityOperator(object lhs, object rhs)
-        {
-            return Equals(lhs, rhs);
-        }
-    }
-}
 
 namespace UnityScript.Lang
 {
