@@ -126,15 +126,15 @@ public class bullet : MonoBehaviour
 			if (myAngle <= 180f)
 			{
 				Vector3 position = transform.position;
-				position.x += speed * Mathf.Sin(0.0174532924f * myAngle);
-				position.y -= speed * Mathf.Cos(0.0174532924f * myAngle);
+				position.x += speed * Mathf.Sin(Mathf.Deg2Rad * myAngle);
+				position.y -= speed * Mathf.Cos(Mathf.Deg2Rad * myAngle);
 				transform.position = position;
 			}
 			else
 			{
 				Vector3 position = transform.position;
-				position.x -= speed * Mathf.Sin(0.0174532924f * myAngle);
-				position.y += speed * Mathf.Cos(0.0174532924f * myAngle);
+				position.x -= speed * Mathf.Sin(Mathf.Deg2Rad * myAngle);
+				position.y += speed * Mathf.Cos(Mathf.Deg2Rad * myAngle);
 				transform.position = position;
 			}
 			// Enemy shots are removed when they leave the box x in [-500, 500], y in [-550, 600].
@@ -149,15 +149,15 @@ public class bullet : MonoBehaviour
 			if (myAngle > 180f)
 			{
 				Vector3 position = transform.position;
-				position.x += speed * Mathf.Sin(0.0174532924f * myAngle);
-				position.y -= speed * Mathf.Cos(0.0174532924f * myAngle);
+				position.x += speed * Mathf.Sin(Mathf.Deg2Rad * myAngle);
+				position.y -= speed * Mathf.Cos(Mathf.Deg2Rad * myAngle);
 				transform.position = position;
 			}
 			else
 			{
 				Vector3 position = transform.position;
-				position.x -= speed * Mathf.Sin(0.0174532924f * myAngle);
-				position.y += speed * Mathf.Cos(0.0174532924f * myAngle);
+				position.x -= speed * Mathf.Sin(Mathf.Deg2Rad * myAngle);
+				position.y += speed * Mathf.Cos(Mathf.Deg2Rad * myAngle);
 				transform.position = position;
 			}
 			// Player shots are only removed past the top. A wide angle can carry one sideways or

@@ -50,15 +50,15 @@ public class coin : MonoBehaviour
 			if (myAngle <= 180f)
 			{
 				Vector3 position = transform.position;
-				position.x += speed * Mathf.Sin(0.0174532924f * myAngle);
-				position.y -= speed * Mathf.Cos(0.0174532924f * myAngle);
+				position.x += speed * Mathf.Sin(Mathf.Deg2Rad * myAngle);
+				position.y -= speed * Mathf.Cos(Mathf.Deg2Rad * myAngle);
 				transform.position = position;
 			}
 			else
 			{
 				Vector3 position = transform.position;
-				position.x -= speed * Mathf.Sin(0.0174532924f * myAngle);
-				position.y += speed * Mathf.Cos(0.0174532924f * myAngle);
+				position.x -= speed * Mathf.Sin(Mathf.Deg2Rad * myAngle);
+				position.y += speed * Mathf.Cos(Mathf.Deg2Rad * myAngle);
 				transform.position = position;
 			}
 			if (speed > 1f)
@@ -95,7 +95,7 @@ public class coin : MonoBehaviour
 				// Converts the atan2 result to this file's convention, where 0 means down: the +90
 				// shifts it, and wrapping above 180 keeps it in (-180, 180] for the branch in the
 				// move step.
-				myAngle = Mathf.Round(Mathf.Atan2(mainClass.myHero.transform.position.y - transform.position.y, mainClass.myHero.transform.position.x - transform.position.x) * 180f / 3.14159274f) + 90f;
+				myAngle = Mathf.Round(Mathf.Atan2(mainClass.myHero.transform.position.y - transform.position.y, mainClass.myHero.transform.position.x - transform.position.x) * 180f / Mathf.PI) + 90f;
 				if (myAngle > 180f)
 				{
 					myAngle -= 360f;
@@ -105,7 +105,7 @@ public class coin : MonoBehaviour
 		}
 		else if (mainClass.heroDead == 0)
 		{
-			myAngle = Mathf.Round(Mathf.Atan2(mainClass.myHero.transform.position.y - transform.position.y, mainClass.myHero.transform.position.x - transform.position.x) * 180f / 3.14159274f) + 90f;
+			myAngle = Mathf.Round(Mathf.Atan2(mainClass.myHero.transform.position.y - transform.position.y, mainClass.myHero.transform.position.x - transform.position.x) * 180f / Mathf.PI) + 90f;
 			if (myAngle > 180f)
 			{
 				myAngle -= 360f;

@@ -349,8 +349,8 @@ else if (trayectoria == 4) {  if (transform.position.y > 270 || contG==0) setPos
 else if (trayectoria == 5 || trayectoria == 6 || trayectoria == 7 || trayectoria == 8) {
 	// The angle is in degrees, and the constant converts degrees to radians. The heading is kept
 	// within -180..180 so the match against originalR below can hit exactly.
-	if (myAngle>180){ setPosX(transform.position.x - (speed*Mathf.Sin(0.017453292f*myAngle))); setPosY(transform.position.y + (speed*Mathf.Cos(0.017453292f*myAngle))); }
-	else { setPosX(transform.position.x + (speed*Mathf.Sin(0.017453292f*myAngle))); setPosY(transform.position.y - (speed*Mathf.Cos(0.017453292f*myAngle)));}
+	if (myAngle>180){ setPosX(transform.position.x - (speed*Mathf.Sin(Mathf.Deg2Rad*myAngle))); setPosY(transform.position.y + (speed*Mathf.Cos(Mathf.Deg2Rad*myAngle))); }
+	else { setPosX(transform.position.x + (speed*Mathf.Sin(Mathf.Deg2Rad*myAngle))); setPosY(transform.position.y - (speed*Mathf.Cos(Mathf.Deg2Rad*myAngle)));}
 	// While contG counts down the enemy flies straight and keeps recording its heading. Once
 	// turning, it turns one degree per frame. When it comes back to that heading after a full
 	// circle, it flies straight again for 500 frames.

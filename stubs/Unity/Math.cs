@@ -81,6 +81,7 @@ namespace UnityEngine
     public static class Mathf
     {
         public const float PI = (float)Math.PI;
+        public const float Deg2Rad = PI * 2f / 360f;
 
         /// <summary>Halves go to the even number, as in Unity.</summary>
         public static float Round(float f)
