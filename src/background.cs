@@ -52,7 +52,7 @@ public class background : MonoBehaviour
     // 0:arriba,centrado 1:vuelo vertical,izq 2:vuelo vertical,der 3:vuelo vertical,centrado 4:vuelo horizontal,arriba
     // 5:vuelo horizontal,arriba 6:vuelo diagonal,arriba 7:vuelo diagonal,arriba _/-  8: vuelo zigzag, l->r  9: zigzag r->l
     // 10: vuelo horizontal, centrado 11: zigzag izq->der 12: zigzag der->izq 13: horizontal,centrado 14: horizontal,arriba 15: horizontal,abajo
-    UnityScript.Lang.Array levels = (UnityScript.Lang.Array)(System.Array)new int[][][] { 
+    UnityScript.Lang.Array levels = new int[][][] { 
         new int[][] { new int[] {1,5,15,6},new int[] {3,3,15,2},new int[] {2,3,13,8},new int[] {1,4,15,0},new int[] {5,1,10,11},new int[] {2,2,17,0},new int[] {4,5,15,5},new int[] {2,5,15,2},new int[] {3,5,15,7},new int[] {7,3,15,7},new int[] {3,6,15,3},new int[] {6,3,15,3} },
         new int[][] { new int[] {3,2,15,8},new int[] {4,2,15,1},new int[] {6,4,15,3},new int[] {7,2,15,12},new int[] {8,3,15,8},new int[] {4,5,15,5},new int[] {2,5,15,11},new int[] {4,5,15,2},new int[] {7,3,15,4},new int[] {6,2,15,9},new int[] {9,1,15,5},new int[] {8,2,15,2},new int[] {4,2,15,6},new int[] {5,5,15,8},new int[] {5,3,15,4},new int[] {4,4,15,6},new int[] {6,3,15,10},new int[] {9,2,15,11},new int[] {7,2,15,5},new int[] {6,3,15,12} },
         new int[][] { new int[] {5,3,15,11},new int[] {7,2,15,2},new int[] {6,4,15,5},new int[] {9,3,15,7},new int[] {8,3,15,12},new int[] {6,5,15,11},new int[] {2,7,15,12},new int[] {4,5,15,5},new int[] {9,3,15,0},new int[] {7,2,15,4},new int[] {10,1,15,3},new int[] {8,2,15,8},new int[] {10,2,15,3},new int[] {5,5,15,5},new int[] {7,3,15,8},new int[] {9,4,15,12},new int[] {8,3,15,13},new int[] {10,2,15,12},new int[] {7,4,15,11},new int[] {6,5,15,13} },
@@ -199,8 +199,7 @@ public class background : MonoBehaviour
             // effect only.
             for (int c = 0; c < 25; c++) Instantiate(nExplo, new Vector3(Random.Range(-280, 280), Random.Range(-400, 300), 0), transform.rotation);
             AudioSource.PlayClipAtPoint(bombSnd, Camera.main.transform.position);
-            GameObject[] enemiesX = null;
-            enemiesX = GameObject.FindGameObjectsWithTag("Enemy");
+            GameObject[] enemiesX = GameObject.FindGameObjectsWithTag("Enemy");
             byte yaMurio = 1;
             for (int c = 0; c < enemiesX.Length; c++)
             {

@@ -41,11 +41,6 @@ public class bullet : MonoBehaviour
 
 	private int effect;
 
-	public bullet()
-	{
-	   speed = 10;
-	}
-
 	public virtual void Start()
 	{
 	}
@@ -68,8 +63,8 @@ public class bullet : MonoBehaviour
 		// The spread half-width comes from accuracy using integer division: acc 30 gives (50 - 30)
 		// / 2 = 10, so the angle moves by up to ±10 degrees. An acc of 50 or more gives zero or a
 		// negative width.
-		float num = Mathf.Round((float)((50 - acc) / 2));
-		myAngle = myAngle + (num - Mathf.Round(UnityEngine.Random.Range(0f, num * 2f)));
+		float spread = Mathf.Round((50 - acc) / 2);
+		myAngle = myAngle + (spread - Mathf.Round(UnityEngine.Random.Range(0f, spread * 2f)));
 		// The move step in Update turns an angle above 180 the other way, so the angle is kept
 		// within (-180, 180]: an aimed shot comes at up to 270.
 		if (myAngle > 180f)
@@ -103,7 +98,7 @@ public class bullet : MonoBehaviour
 			return;
 		}
 		// Player shots deal 70% of the table damage, rounded up: 10 becomes 7, and 1 stays 1.
-		dmg = (int)Mathf.Ceil((float)dmg * 0.7f);
+		dmg = (int)Mathf.Ceil(dmg * 0.7f);
 		renderer.material = bulImgs[type - 1];
 		transform.Rotate(new Vector3(0f, 0f, myAngle), Space.World);
 		transform.localScale = new Vector3(renderer.material.mainTexture.width, transform.localScale.y, renderer.material.mainTexture.height);
@@ -197,9 +192,5 @@ public class bullet : MonoBehaviour
 			UnityEngine.Object.Destroy(gameObject);
 			UnityEngine.Object.Destroy(this);
 		}
-	}
-
-	public virtual void Main()
-	{
 	}
 }

@@ -7,10 +7,6 @@ public class bulletHit : MonoBehaviour
 {
 	public int curFrame;
 
-	public bulletHit()
-	{
-	}
-
 	/// <summary>
 	/// Steps the sprite-sheet offset by 0.1 each frame, from 0.1 to 1.0 over ten frames, then
 	/// removes the spark. The texture is assumed to be a strip of ten frames.
@@ -20,14 +16,10 @@ public class bulletHit : MonoBehaviour
 		if (curFrame < 100)
 		{
 			curFrame += 10;
-			renderer.material.mainTextureOffset = new Vector2(Mathf.Round((float)(curFrame / 10)) / 10f, 0f);
+			renderer.material.mainTextureOffset = new Vector2(Mathf.Round(curFrame / 10) / 10f, 0f);
 			return;
 		}
 		UnityEngine.Object.Destroy(gameObject);
 		UnityEngine.Object.Destroy(this);
-	}
-
-	public virtual void Main()
-	{
 	}
 }

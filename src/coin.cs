@@ -131,8 +131,4 @@ public class coin : MonoBehaviour
 			UnityEngine.Object.Destroy(this);
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

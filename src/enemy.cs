@@ -246,7 +246,7 @@ maxLife = mylife;
 // Shots are counted in frames. The table picks a random whole value that is then multiplied by 30,
 // and the first shot is delayed by a random part of that gap. For example, type 1 gives 15..17, so
 // 450..510 frames.
-shotTimer = (int)Random.Range(1f, (float)shotSpd);
+shotTimer = (int)Random.Range(1f, shotSpd);
 myShadow = (Transform) Instantiate(nShadow, new Vector3(transform.position.x+30, transform.position.y-30, 0.5f), transform.rotation);
 ((shadow)myShadow.GetComponent(typeof(shadow))).init (img);
 this.mainClass = mainInstance;
@@ -306,7 +306,7 @@ mainClass.totalEnemies -= 1;
 public virtual void  Update () {
 if (background.gPaused == 1) return;
 // At game end enemies are removed with k 0, so they drop no reward.
-if (mainClass.gameEnd == 1) kill((byte)0);
+if (mainClass.gameEnd == 1) kill(0);
 
 // The slow ends by restoring the speed saved on the first freeze hit.
 if (congelandose > 0) { congelandose--; if (congelandose == 0){ speed = trueSpeed; } }
@@ -371,12 +371,12 @@ if (brillo>0) {
 }
 
 // Leaving the play area removes the enemy without coins, power-up or a kill count.
-if (transform.position.y<-550 || transform.position.x<-500 || transform.position.x>500) kill((byte)0);
+if (transform.position.y<-550 || transform.position.x<-500 || transform.position.x>500) kill(0);
 }
 public void  OnTriggerEnter( Collider  myTrigger  ) {
 if (myTrigger.gameObject.name == "heroC(Clone)") {
 	((heroe)myTrigger.gameObject.GetComponent(typeof(heroe))).hit(bDamage*3);
-  kill((byte)1);
+  kill(1);
 }
 }
     }
